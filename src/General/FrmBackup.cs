@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using ElveVoLib;
-using MelteVo.Data.DataBase;
 using MelteVo.Tools;
 using MySql.Data.MySqlClient;
 using Syncfusion.WinForms.Controls;

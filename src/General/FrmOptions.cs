@@ -46,7 +46,7 @@ namespace MelteVo.General
         public FrmOptions()
         {
             InitializeComponent();
-            MyStyles.ApplyStyle(this, Styling: false);
+            MyStyles.ApplyStyle(this, withPadding: false);
         }
 
         private void BtnOk_Click(object sender, EventArgs e)

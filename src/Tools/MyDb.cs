@@ -6,7 +6,6 @@ using MelteVo.Data;
 using MelteVo.General;
 using MelteVo.Properties;
 using MySql.Data.MySqlClient;
-using MySqlBackup;
 
 namespace MelteVo.Tools
 {

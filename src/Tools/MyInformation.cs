@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ElveVoLib;
 using MelteVo.Data;
-using IPAddressControlLib;
 
 namespace MelteVo.Tools
 {
@@ -42,6 +41,15 @@ namespace MelteVo.Tools
         public static bool IsRegistered = false;
         public static user User;
         public static option Option;
+        /// <summary>
+        /// Forms that open a voucher. FrmManageVoucher also serves as the trial's voucher limit.
+        /// </summary>
+        public enum Source
+        {
+            FrmMonthly = 1,
+            FrmManageVoucher = 20
+        }
+
         public static readonly string YandexKey = "YOUR_YANDEX_TRANSLATE_KEY";
 
 

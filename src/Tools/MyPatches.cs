@@ -6,9 +6,7 @@ using ElveVoLib;
 using MelteVo.Data;
 using MelteVo.General;
 using MelteVo.Properties;
-using IPAddressControlLib;
 using MySql.Data.MySqlClient;
-using MySqlBackup;
 
 namespace MelteVo.Tools
 {

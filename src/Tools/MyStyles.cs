@@ -127,7 +127,7 @@ namespace MelteVo.Tools
         /// Sets filtering, look, read-only mode, summaries, translated headers and a context menu
         /// on a grouping grid.
         /// </summary>
-        public static void GridGroupingControlStyle(GridGroupingControl gridGroupingControl)
+        public static void GridGroupingControlStyle(this GridGroupingControl gridGroupingControl)
         {
             var excelFilter = new GridExcelFilter
             {
@@ -291,7 +291,7 @@ namespace MelteVo.Tools
             form.StartPosition = FormStartPosition.CenterScreen;
         }
 
-        public static void UserControlStyle(UserControl userControl)
+        public static void UserControlStyle(this UserControl userControl)
         {
             SkinManager.SetVisualStyle(userControl, MyInformation.MyOptions.Theme);
             userControl.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSerif, 10);

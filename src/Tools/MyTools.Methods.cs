@@ -12,7 +12,7 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.GridExcelConverter;
 using Syncfusion.GroupingGridExcelConverter;
 using GemBox.Spreadsheet;
-using static MyInformation;
+using static MelteVo.Tools.MyInformation;
 using MelteVo.Data;
 using MelteVo.Properties;
 using ElveVoLib;

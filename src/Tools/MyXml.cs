@@ -22,6 +22,11 @@ namespace MelteVo.Tools
 
         public static string XmlOptions = FormatXmlPath(Application.StartupPath + @"\XmlFiles\_Options.xml");
 
+        /// <summary>
+        /// The file MyTools.WriteXml and ReadXml use for MyOptions.
+        /// </summary>
+        public static string MyOptionsPath = Application.StartupPath + "/" + nameof(MyOptions) + ".xml";
+
         public static string XmlReportDesign = FormatXmlPath(Application.StartupPath + @"\XmlFiles\_ReportDesign.xml");
 
         public static bool CreateCompanyInformationXml()
@@ -197,13 +202,28 @@ namespace MelteVo.Tools
         {
             #region Properties of table
 
-            public string Theme {get; set; }
+            public string Theme {get; set; } = "Office2016Colorful";
             public bool RightToLeft {get; set; }
             public bool ShowCalender { get; set; }
             public bool OtherTranslation { get; set; }
             public bool BigData { get; set; }
 
             #endregion
+
+            public string ReportPath { get; set; } = Application.StartupPath + @"\Reports\";
+            public bool MakeAccountCodeEditable { get; set; }
+            public bool MakeServiceCodeEditable { get; set; }
+            public bool CloseVoucherByEscape { get; set; }
+            public bool DblClickDetailsAccounts { get; set; }
+            public bool DblClickDetailsServices { get; set; }
+            public bool ShowMonthly1 { get; set; }
+            public bool ShowMonthly2 { get; set; }
+            public string FormatDate { get; set; } = "dd.MM.yyyy";
+            public string FormatTime { get; set; } = "HH:mm";
+            public bool IsPrimary { get; set; } = true;
+            public string Database { get; set; } = "meltevo";
+            public string CloudBackupPath { get; set; } = Application.StartupPath + @"\CloudBackup\";
+            public string Server { get; set; } = "localhost";
         }
 
         #endregion

@@ -106,7 +106,7 @@ namespace MelteVo.Uc
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            gridGroupingControl1.ExportGridToExcel();
+            MyTools.ExportGridToExcel(gridGroupingControl1);
         }
 
         private void btnSearch_Click(object sender, EventArgs e)
