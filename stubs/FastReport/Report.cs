@@ -1,14 +1,14 @@
 // Stand-in for FastReport (not served): loads a plain-XML .frx template (Report > ReportPage >
 // TextObject), fills "[Parameter]" and "[Source.Field]" (first row of a registered source) into
-// the texts, shows the visible pages in a modal preview that can print, and saves edited texts.
+// the texts, shows the visible pages in a modal preview, and saves edited texts.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -69,11 +69,15 @@ namespace FastReport
                     box.Controls.Add(sheet);
                 }
                 var tools = new ToolStrip();
-                tools.Items.Add("Print", null, (s, e) => Print(pages));
                 tools.Items.Add("Close", null, (s, e) => form.Close());
                 form.Controls.Add(box);
                 form.Controls.Add(tools);
-                form.ShowDialog();
+                // The preview stands in for the report view of the form that shows it (the last
+                // form opened), so the keys it does not use go on to that form.
+                var host = Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : null;
+                form.KeyPreview = true;
+                form.KeyDown += (s, e) => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(host, new object[] { e });
+                form.ShowDialog(host);
             }
         }
 
@@ -81,31 +85,6 @@ namespace FastReport
         {
             _parameters.Clear();
             _data.Clear();
-        }
-
-        private void Print(List<ReportPage> pages)
-        {
-            try
-            {
-                using (var doc = new PrintDocument())
-                using (var dialog = new PrintDialog { Document = doc, UseEXDialog = true })
-                {
-                    var index = 0;
-                    doc.BeginPrint += (s, e) => index = 0;
-                    doc.PrintPage += (s, e) =>
-                    {
-                        // Template units are screen pixels (1/96 inch), the printer's 1/100 inch.
-                        e.Graphics.ScaleTransform(100f / 96, 100f / 96);
-                        Draw(e.Graphics, pages[index]);
-                        e.HasMorePages = ++index < pages.Count;
-                    };
-                    if (pages.Count > 0 && dialog.ShowDialog() == DialogResult.OK) doc.Print();
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
         }
 
         private void Draw(Graphics g, ReportPage page)

@@ -10,6 +10,12 @@ namespace Syncfusion.WinForms.Controls
 {
     public class SfForm : Form
     {
+        public SfForm()
+        {
+            // Mono's Form finalizer lays out controls on the finalizer thread and ends the process;
+            // a form shown and never disposed has given back its window when it closed.
+            GC.SuppressFinalize(this);
+        }
     }
 }
 
