@@ -18,7 +18,6 @@ namespace MelteVo.Manage
     public partial class FrmManageVoucher : SfForm
     {
         private readonly MyTypes.State _state;
-        private readonly int _source;
         private readonly int _aid;
         private readonly int _aaid;
         private string _tranxNb;
@@ -28,7 +27,6 @@ namespace MelteVo.Manage
             InitializeComponent();
             MyStyles.ApplyStyle(this, false, true);
             _state = state;
-            _source = source;
             _aid = aid;
             _aaid = aaid;
             _tranxNb = tranxNb;
