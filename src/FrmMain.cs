@@ -26,7 +26,7 @@ namespace MelteVo
             try
             {
                 if (!MyTools.HavePrivilege(MyPrivileges.P3Voucher.Monthly)) return;
-                pnlMain.Controls.Clear();
+                while (pnlMain.Controls.Count > 0) pnlMain.Controls[0].Dispose();
                 pnlMain.Controls.Add(new UcMonthly { Dock = DockStyle.Fill });
             }
             catch (Exception ex)
@@ -37,22 +37,43 @@ namespace MelteVo
 
         private void btnOptions_Click(object sender, EventArgs e)
         {
-            using (var frm = new FrmOptions()) frm.ShowDialog();
+            try
+            {
+                using (var frm = new FrmOptions()) frm.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                MyInformation.Msg.ShowErrorMessageWithLog(ex, true);
+            }
         }
 
         private void btnBackup_Click(object sender, EventArgs e)
         {
-            if (!MyTools.HavePrivilege(MyPrivileges.P7Other.BackupRestore)) return;
-            using (var frm = new FrmBackup())
+            try
             {
-                if (frm.ShowDialog() == DialogResult.Yes) Application.Restart();
+                if (!MyTools.HavePrivilege(MyPrivileges.P7Other.BackupRestore)) return;
+                using (var frm = new FrmBackup())
+                {
+                    if (frm.ShowDialog() == DialogResult.Yes) Application.Restart();
+                }
+            }
+            catch (Exception ex)
+            {
+                MyInformation.Msg.ShowErrorMessageWithLog(ex, true);
             }
         }
 
         private void btnMaintenance_Click(object sender, EventArgs e)
         {
-            if (!MyTools.HavePrivilege(MyPrivileges.P7Other.Maintenance)) return;
-            using (var frm = new FrmMaintenance()) frm.ShowDialog();
+            try
+            {
+                if (!MyTools.HavePrivilege(MyPrivileges.P7Other.Maintenance)) return;
+                using (var frm = new FrmMaintenance()) frm.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                MyInformation.Msg.ShowErrorMessageWithLog(ex, true);
+            }
         }
 
         private void btnExit_Click(object sender, EventArgs e)
