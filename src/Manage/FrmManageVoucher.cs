@@ -11,13 +11,11 @@ using Syncfusion.WinForms.Controls;
 namespace MelteVo.Manage
 {
     /// <summary>
-    /// Takes a receipt voucher in State.Insert (FrmMonthly opens it for a customer's monthly
-    /// payment: aid is the customer, aaid the cash account), or shows the voucher tranxNb in
-    /// State.View and State.Update.
+    /// Takes a receipt voucher: FrmMonthly opens it in State.Insert for a customer's monthly
+    /// payment (aid is the customer, aaid the cash account); once saved it prints or deletes it.
     /// </summary>
     public partial class FrmManageVoucher : SfForm
     {
-        private readonly MyTypes.State _state;
         private readonly int _aid;
         private readonly int _aaid;
         private string _tranxNb;
@@ -26,7 +24,6 @@ namespace MelteVo.Manage
         {
             InitializeComponent();
             MyStyles.ApplyStyle(this, false, true);
-            _state = state;
             _aid = aid;
             _aaid = aaid;
             _tranxNb = tranxNb;
@@ -38,8 +35,7 @@ namespace MelteVo.Manage
             dteMonth.Value = DateTime.Today;
             txtAmount.Text = amount.ToString();
 
-            if (_state == MyTypes.State.Insert) ShowAccounts();
-            else ShowVoucher();
+            ShowAccounts();
         }
 
         private void ShowAccounts()
@@ -49,25 +45,6 @@ namespace MelteVo.Manage
                 txtAccount1.Text = db.account.FirstOrDefault(s => s.AID == _aid)?.Name;
                 txtAccount2.Text = db.account.FirstOrDefault(s => s.AID == _aaid)?.Name;
             }
-        }
-
-        private void ShowVoucher()
-        {
-            using (var db = new MyEntity())
-            {
-                var v = db.view_vouchers.First(s => s.TranxNb == _tranxNb);
-                dteDate.Value = v.Date;
-                dteMonth.Value = v.Month;
-                txtAccount1.Text = v.Account1;
-                txtAccount2.Text = v.Account2;
-                txtAmount.Text = v.Amount.ToString();
-                cbxCurrency.SelectedValue = v.CurID;
-                txtRate.Text = v.CurRate.ToString();
-                txtRef.Text = v.Ref;
-                txtNotes.Text = v.Notes;
-            }
-
-            SetSaved();
         }
 
         private void SetSaved()
