@@ -239,8 +239,7 @@ namespace MySql.Data.MySqlClient
                 if (!aliases.TryGetValue(expression, out alias))
                     alias = "Extent" + (command.ScanSql.Count + 1);
                 var set = expression.Target;
-                var from = set.DefiningQuery != null ? "(" + set.DefiningQuery + ")" : Quote(set.Table ?? set.Name);
-                command.ScanSql[expression] = "SELECT *\nFROM " + from + " AS " + Quote(alias);
+                command.ScanSql[expression] = "SELECT *\nFROM " + Quote(set.Table ?? set.Name) + " AS " + Quote(alias);
             }
         }
     }

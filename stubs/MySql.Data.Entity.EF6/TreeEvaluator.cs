@@ -175,10 +175,6 @@ namespace MySql.Data.MySqlClient
                 case DbExpressionKind.Sort:
                     var sort = (DbSortExpression) e;
                     return Sort(List(sort.Input.Expression, env), sort.Input.VariableName, sort.SortOrder, env);
-                case DbExpressionKind.Skip:
-                    var skip = (DbSkipExpression) e;
-                    return Sort(List(skip.Input.Expression, env), skip.Input.VariableName, skip.SortOrder, env)
-                        .Skip(Convert.ToInt32(Eval(skip.Count, env))).ToList();
                 case DbExpressionKind.Limit:
                     var limit = (DbLimitExpression) e;
                     return List(limit.Argument, env).Take(Convert.ToInt32(Eval(limit.Limit, env))).ToList();
@@ -354,7 +350,6 @@ namespace MySql.Data.MySqlClient
                 .Where(v => v != null).ToList();
             if (function.Distinct)
                 values = values.GroupBy(Key).Select(g => g.First()).ToList();
-            var real = IsReal(aggregate.ResultType);
             object result;
             switch (function.Function.Name.ToUpperInvariant())
             {
@@ -362,58 +357,28 @@ namespace MySql.Data.MySqlClient
                 case "BIGCOUNT":
                     result = values.Count;
                     break;
-                case "MAX":
-                    result = values.Count == 0 ? null : values.Aggregate((x, y) => Compare(x, y) >= 0 ? x : y);
-                    break;
-                case "MIN":
-                    result = values.Count == 0 ? null : values.Aggregate((x, y) => Compare(x, y) <= 0 ? x : y);
-                    break;
-                case "SUM":
-                    result = values.Count == 0 ? null : real ? values.Sum(v => Convert.ToDouble(v)) : (object) values.Sum(v => Convert.ToDecimal(v));
-                    break;
-                case "AVG":
-                    result = values.Count == 0 ? null : real ? values.Average(v => Convert.ToDouble(v)) : (object) values.Average(v => Convert.ToDecimal(v));
-                    break;
                 default:
                     throw new NotSupportedException("The MySql.Data.Entity.EF6 stand-in cannot evaluate aggregate " + function.Function.Name + ".");
             }
             return ToClr(result, aggregate.ResultType);
         }
 
-        /// <summary>Entity Framework's canonical date functions, and the string ones Contains and StartsWith become.</summary>
+        /// <summary>Entity Framework's canonical date functions.</summary>
         private static object Function(string name, object[] args, TypeUsage type)
         {
-            if (name == "CURRENTDATETIME")
-                return DateTime.Now;
             if (args.Any(a => a == null))
                 return null;
             var d = args.Length > 0 && args[0] is DateTime ? (DateTime) args[0] : default(DateTime);
-            var s = args.Length > 0 ? args[0] as string : null;
-            var t = args.Length > 1 ? args[1] as string : null;
             object r;
             switch (name)
             {
                 case "YEAR": r = d.Year; break;
                 case "MONTH": r = d.Month; break;
                 case "DAY": r = d.Day; break;
-                case "HOUR": r = d.Hour; break;
-                case "MINUTE": r = d.Minute; break;
-                case "SECOND": r = d.Second; break;
                 case "TRUNCATETIME": r = d.Date; break;
-                case "LENGTH": r = s.Length; break;
-                case "TOLOWER": r = s.ToLowerInvariant(); break;
-                case "TOUPPER": r = s.ToUpperInvariant(); break;
-                case "TRIM": r = s.Trim(); break;
-                case "INDEXOF": r = t.IndexOf(s, StringComparison.OrdinalIgnoreCase) + 1; break;
                 default: throw new NotSupportedException("The MySql.Data.Entity.EF6 stand-in cannot evaluate function " + name + ".");
             }
             return ToClr(r, type);
-        }
-
-        private static bool IsReal(TypeUsage type)
-        {
-            var kind = ((PrimitiveType) type.EdmType).PrimitiveTypeKind;
-            return kind == PrimitiveTypeKind.Double || kind == PrimitiveTypeKind.Single;
         }
 
         private static bool? Bool(object value)
