@@ -4,11 +4,8 @@ namespace ElveVoLib
 {
     public class ElveVoMail
     {
-        private readonly int _timeout;
-
         public ElveVoMail(int timeout)
         {
-            _timeout = timeout;
         }
     }
 }

@@ -109,7 +109,7 @@ namespace GemBox.Spreadsheet
     }
 
     /// <summary>
-    /// Stop (the default for a value that does not fit its column) ends the extraction.
+    /// Stop (the default for a value that does not fit its column) makes the extraction throw.
     /// </summary>
     public enum ExtractDataEventAction
     {

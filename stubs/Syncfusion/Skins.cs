@@ -23,11 +23,8 @@ namespace Syncfusion.WinForms.Controls
 {
     public static class SfSkinManager
     {
-        private static readonly List<Assembly> Loaded = new List<Assembly>();
-
         public static void LoadAssembly(Assembly assembly)
         {
-            if (!Loaded.Contains(assembly)) Loaded.Add(assembly);
         }
     }
 }
