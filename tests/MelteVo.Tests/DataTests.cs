@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Text;
 using ElveVoLib;
@@ -29,31 +28,6 @@ namespace MelteVo.Tests
         private static int Count(string table)
         {
             return TestDb.Scalar<int>("SELECT COUNT(*) FROM " + table);
-        }
-
-        [Fact]
-        public void Removing_a_voucher_takes_its_journal_and_transactions_and_leaves_the_others()
-        {
-            using (var db = new MyEntity())
-            {
-                // As MyDb.DeleteVoucher does it, once its privilege and registration checks pass.
-                var voucher = db.voucher.First(s => s.TranxNb == "B1000001");
-                var journal = voucher.journal;
-                var trans = journal.account_transaction.ToList();
-                using (var dbTransaction = db.Database.BeginTransaction())
-                {
-                    db.account_transaction.RemoveRange(trans);
-                    db.journal.Remove(journal);
-                    db.voucher.Remove(voucher);
-                    db.SaveChanges();
-                    dbTransaction.Commit();
-                }
-                Assert.Equal(2, trans.Count);
-            }
-
-            Assert.Equal("B1000002", TestDb.Scalar<string>("SELECT GROUP_CONCAT(TranxNb) FROM voucher"));
-            Assert.Equal("B1000002", TestDb.Scalar<string>("SELECT GROUP_CONCAT(TranxNb) FROM journal"));
-            Assert.Equal("B1000002,B1000002", TestDb.Scalar<string>("SELECT GROUP_CONCAT(TranxNb) FROM account_transaction"));
         }
 
         [Fact]

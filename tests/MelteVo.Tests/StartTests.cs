@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using MelteVo.General;
 using System.Linq;
 using MelteVo.Data;
+using MelteVo.Properties;
 using MelteVo.Tools;
 using Xunit;
 
@@ -31,23 +32,22 @@ namespace MelteVo.Tests
         }
 
         [Fact]
-        public void First_run_options_are_written_with_their_defaults_and_read_back()
+        public void Wizard_refuses_an_empty_folder_and_saves_an_existing_one_as_the_first_line()
         {
-            File.Delete(MyXml.MyOptionsPath);
+            File.WriteAllText(MyInformation.MySqlBinPath, "before");
+            using (var frm = new FrmWizard())
+            {
+                var txtMySqlPath = TestDb.Field<Control>(frm, "txtMySqlPath");
+                txtMySqlPath.Text = " ";
+                Assert.Equal(Resources.msg_Required, TestDb.Answer(() => TestDb.Click(frm, "btnOk_Click")));
+                Assert.Equal("before", File.ReadAllText(MyInformation.MySqlBinPath));
 
-            // As Program.Main does it.
-            if (!File.Exists(MyXml.MyOptionsPath))
-                MyTools.WriteXml(new MyXml.MyOptions());
-            var options = MyTools.ReadXml<MyXml.MyOptions>();
+                txtMySqlPath.Text = TestDb.Repo;
+                TestDb.Click(frm, "btnOk_Click");
+            }
 
-            Assert.True(File.Exists(MyXml.MyOptionsPath));
-            Assert.Equal("Office2016Colorful", options.Theme);
-            Assert.Equal("dd.MM.yyyy", options.FormatDate);
-            Assert.Equal("localhost", options.Server);
-            Assert.Equal("meltevo", options.Database);
-            Assert.True(options.IsPrimary);
-            Assert.EndsWith(@"Reports\", options.ReportPath);
-            Assert.EndsWith(@"\", options.CloudBackupPath);
+            Assert.Equal(TestDb.Repo, File.ReadAllLines(MyInformation.MySqlBinPath)[0]);
+            Assert.Equal(TestDb.Repo, MyInformation.MySqlPath);
         }
 
         [Fact]

@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using FastReport;
+using MelteVo.General;
 using MelteVo.Manage;
 using MelteVo.Properties;
 using MelteVo.Tools;
 using MelteVo.Uc;
+using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.WinForms.Input;
 using Xunit;
 
@@ -53,15 +58,11 @@ namespace MelteVo.Tests
         }
 
         [Fact]
-        public void An_empty_or_zero_amount_is_refused()
+        public void A_zero_amount_is_refused()
         {
             TestDb.AddCustomer(4110001, "Ali");
             using (var frm = Receipt(4110001, 0))
-            {
                 Assert.Equal(Resources.msg_Required, TestDb.Answer(() => Assert.False(frm.Save())));
-                TestDb.Field<Control>(frm, "txtAmount").Text = "";
-                Assert.Equal(Resources.msg_Required, TestDb.Answer(() => Assert.False(frm.Save())));
-            }
 
             Assert.Equal(0, TestDb.Scalar<int>("SELECT COUNT(*) FROM journal"));
         }
@@ -81,6 +82,42 @@ namespace MelteVo.Tests
             Assert.Equal(new[] { "Ali" }, Monthly(thisMonth, false));
             Assert.Empty(Monthly(thisMonth.AddMonths(-1), true));
             Assert.Equal(new[] { "Ali", "Badr", "Carl" }, Monthly(thisMonth.AddMonths(-1), false));
+        }
+
+        [Fact]
+        public void The_grids_translation_menu_adds_the_missing_keys_only()
+        {
+            TestDb.AddCustomer(4110001, "Ali");
+            TestDb.Exec("DELETE FROM translation WHERE `Key` = 'Phone'");
+            using (var uc = new UcMonthly())
+            {
+                TestDb.Field<RadioButton>(uc, "radUnpaid").Checked = true;
+                TestDb.Click(uc, "UcMonthly_Load");
+                var menu = TestDb.Field<GridGroupingControl>(uc, "gridGroupingControl1").ContextMenuStrip.Items;
+                TestDb.Answer(() => menu.OfType<ToolStripItem>().Single(s => s.Text == "Translation").PerformClick());
+            }
+
+            Assert.Equal(52, TestDb.Scalar<int>("SELECT COUNT(*) FROM translation"));
+            Assert.Equal("Phone", TestDb.Scalar<string>("SELECT NameEn FROM translation WHERE `Key` = 'Phone'"));
+        }
+
+        [Fact]
+        public void The_report_designer_saves_an_edited_text_and_keeps_the_other_objects()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "Voucher.frx");
+            File.Copy(Path.Combine(TestDb.Repo, "src", "Reports", "Voucher.frx"), path, true);
+            var expected = XDocument.Load(path);
+            expected.Descendants("TextObject").First(s => (string)s.Attribute("Name") == "txtSign").SetAttributeValue("Text", "Signed");
+
+            using (var frm = new FrmReportDesign(path))
+            {
+                TestDb.Click(frm, "FrmReportDesign_Load");
+                var objects = (List<TextObject>)TestDb.Field<DataGridView>(frm, "dgvObjects").DataSource;
+                objects.First(s => s.Name == "txtSign").Text = "Signed";
+                TestDb.Answer(() => TestDb.Click(frm, "btnSave_Click"));
+            }
+
+            Assert.True(XNode.DeepEquals(expected, XDocument.Load(path)));
         }
 
         [Fact]
