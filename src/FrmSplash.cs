@@ -62,8 +62,8 @@ namespace MelteVo
                     MyInformation.MySqlPath = mySqlPath;
                 else
                 {
-                    var frm = new FrmWizard();
-                    frm.ShowDialog();
+                    using (var frm = new FrmWizard())
+                        frm.ShowDialog();
                 }
 
                 if (!ElveVoFunctions.IsProcessRunning("mysqld") && !string.IsNullOrEmpty(MyInformation.MySqlPath))
@@ -177,8 +177,8 @@ namespace MelteVo
             // Stops the timer so the login does not open while the wizard is up. Nothing here
             // starts the timer again.
             TmrSplash.Stop();
-            var frm = new FrmWizard();
-            frm.ShowDialog();
+            using (var frm = new FrmWizard())
+                frm.ShowDialog();
         }
 
         private void Timer1_Tick(object sender, EventArgs e)

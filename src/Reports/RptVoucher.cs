@@ -107,8 +107,8 @@ namespace  MelteVo.Reports
             // Display report file for design 
             if (e.Control && e.Alt && e.KeyCode == Keys.D && MyTools.HavePrivilege(MyPrivileges.P7Other.DesignReport))
             {
-                FrmReportDesign design = new FrmReportDesign(ReportPath);
-                design.ShowDialog();
+                using (FrmReportDesign design = new FrmReportDesign(ReportPath))
+                    design.ShowDialog();
             }
         }
         #endregion
