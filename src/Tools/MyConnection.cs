@@ -52,21 +52,22 @@ namespace MelteVo.Tools {
 			try {
 				// If the string came from ConString(false), no default database is set. The query
 				// text must then select one itself, as Query() does with USE.
-				MySqlConnection con = new MySqlConnection(connection);
+				using (MySqlConnection con = new MySqlConnection(connection))
 				// The timeout is 120 seconds, well above the usual default. A full schema script
 				// from Query() runs as one command and can take longer than a single statement.
-				MySqlCommand cmd = new MySqlCommand(query, con) { CommandTimeout = 120 };
+				using (MySqlCommand cmd = new MySqlCommand(query, con) { CommandTimeout = 120 }) {
 
-				// open connection if it's not already open
-				if (con.State != System.Data.ConnectionState.Open)
-					con.Open();
+					// open connection if it's not already open
+					if (con.State != System.Data.ConnectionState.Open)
+						con.Open();
 
-				// For a multi-statement script this is the affected-row count reported for the
-				// whole batch. Statements before a failing one stay applied, because nothing here
-				// wraps the batch in a transaction.
-				int result = cmd.ExecuteNonQuery();
+					// For a multi-statement script this is the affected-row count reported for the
+					// whole batch. Statements before a failing one stay applied, because nothing here
+					// wraps the batch in a transaction.
+					int result = cmd.ExecuteNonQuery();
 
-				return result;
+					return result;
+				}
 			} catch (Exception ex) {
 				// The caller sees only the -1 result. The exception details go to the message box
 				// and the log.
@@ -501,11 +502,11 @@ INSERT IGNORE INTO `translation` VALUES (12, 'Ref', 'Ref', 'المرجع');
 INSERT IGNORE INTO `translation` VALUES (13, 'TypeEn', 'Type En', 'نوع ك');
 INSERT IGNORE INTO `translation` VALUES (14, 'TypeAr', 'Type Ar', 'نوع ع');
 INSERT IGNORE INTO `translation` VALUES (15, 'Currency', 'Currency', 'العملة');
-INSERT IGNORE INTO `translation` VALUES (16, 'Debit', 'Debit', 'دائن');
-INSERT IGNORE INTO `translation` VALUES (17, 'Credit', 'Credit', 'مدين');
-INSERT IGNORE INTO `translation` VALUES (18, 'colDebit', 'Debit LC', 'دائن LC');
+INSERT IGNORE INTO `translation` VALUES (16, 'Debit', 'Debit', 'مدين');
+INSERT IGNORE INTO `translation` VALUES (17, 'Credit', 'Credit', 'دائن');
+INSERT IGNORE INTO `translation` VALUES (18, 'colDebit', 'Debit LC', 'مدين LC');
 INSERT IGNORE INTO `translation` VALUES (19, 'CurRate', 'Rate', 'سعر الصرف');
-INSERT IGNORE INTO `translation` VALUES (20, 'colCredit', 'Credit LC', 'مدين LC');
+INSERT IGNORE INTO `translation` VALUES (20, 'colCredit', 'Credit LC', 'دائن LC');
 INSERT IGNORE INTO `translation` VALUES (21, 'colBalance', 'Balance LC', 'الرصيد LC');
 INSERT IGNORE INTO `translation` VALUES (22, 'myBalance', 'Balance LC', 'الرصيد LC');
 INSERT IGNORE INTO `translation` VALUES (23, 'Notes', 'Notes', 'ملاحظات');
@@ -550,7 +551,7 @@ CREATE TABLE IF NOT EXISTS `user`  (
   `Privileges` longtext CHARACTER SET utf8 COLLATE utf8_general_ci NOT NULL,
   PRIMARY KEY (`UID`) USING BTREE,
   UNIQUE INDEX `Username`(`Username`) USING BTREE,
-  UNIQUE INDEX `Password`(`Password`) USING BTREE
+  INDEX `Password`(`Password`) USING BTREE
 ) ENGINE = InnoDB AUTO_INCREMENT = 2 CHARACTER SET = utf8 COLLATE = utf8_general_ci ROW_FORMAT = Compact;
 
 -- ----------------------------

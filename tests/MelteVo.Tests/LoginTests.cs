@@ -13,12 +13,12 @@ namespace MelteVo.Tests
         [Fact]
         public void Only_an_active_user_with_the_right_pair_logs_in()
         {
-            TestDb.Exec("INSERT INTO user (Username, Password, Active, Privileges) VALUES ('bob', 'b0b', 0, '')");
+            TestDb.Exec("INSERT INTO user (Username, Password, Active, Privileges) VALUES ('bob', '12345', 0, '')");
 
             Assert.Equal(1, FrmLogin.FindUser("admin", "12345").UID);
             Assert.Null(FrmLogin.FindUser("admin", "wrong"));
             Assert.Null(FrmLogin.FindUser("admin", ""));
-            Assert.Null(FrmLogin.FindUser("bob", "b0b"));
+            Assert.Null(FrmLogin.FindUser("bob", "12345"));
         }
 
         [Fact]

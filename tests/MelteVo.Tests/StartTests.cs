@@ -28,6 +28,7 @@ namespace MelteVo.Tests
             Assert.Equal(5300001, TestDb.Scalar<int>("SELECT CashID FROM `option`"));
             Assert.Equal(3, TestDb.Scalar<int>("SELECT COUNT(*) FROM currency"));
             Assert.Equal(52, TestDb.Scalar<int>("SELECT COUNT(*) FROM translation"));
+            Assert.Equal("مدين", TestDb.Scalar<string>("SELECT NameAr FROM translation WHERE `Key` = 'Debit'"));
             Assert.Equal(3, TestDb.Scalar<int>("SELECT COUNT(*) FROM account"));
         }
 
