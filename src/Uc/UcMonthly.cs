@@ -34,15 +34,17 @@ namespace MelteVo.Uc
                     // DateTime.MinValue, month 1 of year 1.
                     var month = dteMonthYear.Value.GetValueOrDefault().Month;
                     var year = dteMonthYear.Value.GetValueOrDefault().Year;
+                    var firstDay = new DateTime(year, month, 1);
+                    var nextMonth = firstDay.AddMonths(1);
 
                     // Only accounts with TID 411 are listed. An account qualifies when it started
-                    // on or before the picked date and has no end date or ends on or after it.
+                    // before the picked month ends and has no end date or ends in it or later.
                     var query = context.account.Join(context.service, account => account.ServiceCode, service => service.Code,
                         (account, service) => new { account, service }).Where(s => s.account.TID == 411)
-                        .Where(s => s.account.StartDate <= dteMonthYear.Value);
+                        .Where(s => s.account.StartDate < nextMonth);
 
                     query = query.Where(s => s.account.EndDate == null ||
-                                             s.account.EndDate >= dteMonthYear.Value);
+                                             s.account.EndDate >= firstDay);
 
                     var list = query.Select(s => new
                     {

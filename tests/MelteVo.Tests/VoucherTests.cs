@@ -70,18 +70,19 @@ namespace MelteVo.Tests
         [Fact]
         public void A_customer_is_paid_only_for_the_month_of_its_voucher()
         {
-            var thisMonth = DateTime.Today;
+            var thisMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 28);
             TestDb.AddCustomer(4110001, "Ali");
             TestDb.AddCustomer(4110002, "Badr");
             TestDb.AddCustomer(4110003, "Carl", thisMonth.AddMonths(-1));
-            Assert.Equal(new[] { "Ali", "Badr" }, Monthly(thisMonth, false));
+            TestDb.AddCustomer(4110004, "Dina", thisMonth.AddDays(-27));
+            Assert.Equal(new[] { "Ali", "Badr", "Dina" }, Monthly(thisMonth, false));
 
             using (var frm = Receipt(4110002, 25)) Assert.True(frm.Save());
 
             Assert.Equal(new[] { "Badr" }, Monthly(thisMonth, true));
-            Assert.Equal(new[] { "Ali" }, Monthly(thisMonth, false));
+            Assert.Equal(new[] { "Ali", "Dina" }, Monthly(thisMonth, false));
             Assert.Empty(Monthly(thisMonth.AddMonths(-1), true));
-            Assert.Equal(new[] { "Ali", "Badr", "Carl" }, Monthly(thisMonth.AddMonths(-1), false));
+            Assert.Equal(new[] { "Ali", "Badr", "Carl", "Dina" }, Monthly(thisMonth.AddMonths(-1), false));
         }
 
         [Fact]
