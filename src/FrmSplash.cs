@@ -62,8 +62,12 @@ namespace MelteVo
                     MyInformation.MySqlPath = mySqlPath;
                 else
                 {
-                    using (var frm = new FrmWizard())
-                        frm.ShowDialog();
+                    // The wizard is a form, so it is shown on the splash's UI thread.
+                    Invoke((MethodInvoker)(() =>
+                    {
+                        using (var frm = new FrmWizard())
+                            frm.ShowDialog();
+                    }));
                 }
 
                 if (!ElveVoFunctions.IsProcessRunning("mysqld") && !string.IsNullOrEmpty(MyInformation.MySqlPath))
@@ -103,13 +107,18 @@ namespace MelteVo
                             MyPatches.RunPatches();
                     }
 
-                    MyConnection.ExecuteQuery(MyConnection.ConString(false), MyConnection.Query());
+                    // ExecuteQuery has shown its error already; the exception tells the
+                    // completion handler not to go on to the login.
+                    if (MyConnection.ExecuteQuery(MyConnection.ConString(false), MyConnection.Query()) == -1)
+                        throw new InvalidOperationException("Database " + MyConnection.GetDatabase() + " was not created");
                     MyPatches.RunPatches();
                 }
             }
             catch (Exception ex)
             {
                 MyInformation.Msg.ShowErrorMessageWithLog(ex, true);
+                // Rethrown so that RunWorkerCompleted sees it in e.Error and exits.
+                throw;
             }
         }
 
