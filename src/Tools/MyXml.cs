@@ -32,7 +32,7 @@ namespace MelteVo.Tools
         public static bool CreateCompanyInformationXml()
         {
             // Deletes the existing file first, then writes the schema to it. The data set written
-            // afterwards has no tables, so it replaces the file's content.
+            // afterwards replaces the file's content with the table, its schema included.
             if (File.Exists(XmlCompanyInformation)) File.Delete(XmlCompanyInformation);
             if (!Directory.Exists(Application.StartupPath + @"\XmlFiles"))
                 Directory.CreateDirectory(Application.StartupPath + @"\XmlFiles");
@@ -46,7 +46,8 @@ namespace MelteVo.Tools
                 companyNameTable.Rows.Add("<Example Contracting Company>");
                 companyNameTable.WriteXmlSchema(XmlCompanyInformation);
 
-                dataSet.WriteXml(XmlCompanyInformation);
+                dataSet.Tables.Add(companyNameTable);
+                dataSet.WriteXml(XmlCompanyInformation, XmlWriteMode.WriteSchema);
                 return File.Exists(XmlCompanyInformation);
             }
             catch
@@ -58,10 +59,9 @@ namespace MelteVo.Tools
         public static DataTable GetCompanyInformationTable()
         {
             var result = new DataTable("CompanyName");
-            // Only the schema is read, so the table comes back without rows. If the file is
-            // missing, the table is empty.
+            // The file holds the schema with the rows. If the file is missing, the table is empty.
             if (File.Exists(XmlCompanyInformation))
-                result.ReadXmlSchema(XmlCompanyInformation);
+                result.ReadXml(XmlCompanyInformation);
             return result;
         }
 
@@ -75,15 +75,17 @@ namespace MelteVo.Tools
                 var dataSet = new DataSet();
                 var table = new DataTable("MySqlPath");
                 table.Columns.Add("MySqlPath", typeof(string));
-                // The schema is written to the file and then overwritten by an empty data set, the
-                // same way as in CreateCompanyInformationXml.
+                // The schema is written to the file and then overwritten by the data set with the
+                // table and its schema, the same way as in CreateCompanyInformationXml.
                 table.Rows.Add($"{input}");
                 table.WriteXmlSchema(XmlMySqlPath);
 
-                dataSet.WriteXml(XmlMySqlPath);
+                dataSet.Tables.Add(table);
+                dataSet.WriteXml(XmlMySqlPath, XmlWriteMode.WriteSchema);
             }
-            catch
+            catch (Exception ex)
             {
+                MyInformation.Msg.ShowErrorMessageWithLog(ex);
             }
         }
 
@@ -128,7 +130,8 @@ namespace MelteVo.Tools
                 table.Rows.Add(options.Theme, options.RightToLeft, options.ShowCalender,options.OtherTranslation, options.BigData);
                 table.WriteXmlSchema(XmlOptions);
 
-                dataSet.WriteXml(XmlOptions);
+                dataSet.Tables.Add(table);
+                dataSet.WriteXml(XmlOptions, XmlWriteMode.WriteSchema);
             }
             catch (Exception ex)
             {

@@ -68,6 +68,21 @@ namespace MelteVo.Tests
         }
 
         [Fact]
+        public void The_xml_files_read_back_what_was_written()
+        {
+            Assert.True(MyXml.CreateCompanyInformationXml());
+            Assert.Equal("Example Trading Company", MyXml.GetCompanyInformationTable().Rows[0]["CompanyName"]);
+
+            MyXml.WriteMySqlPathToXmlFile(TestDb.Repo);
+            Assert.Equal(TestDb.Repo, MyXml.ReadMySqlPathFromXmlFile());
+
+            MyXml.WriteOptionsXmlFile(new MyXml.MyOptions { Theme = "Office2016Black", BigData = true });
+            var read = MyXml.ReadOptionsXmlFile();
+            Assert.Equal("Office2016Black", read.Theme);
+            Assert.True(read.BigData);
+        }
+
+        [Fact]
         public void Options_ok_saves_what_the_next_start_reads_and_an_empty_date_format_falls_back()
         {
             var saved = MyInformation.MyOptions;
