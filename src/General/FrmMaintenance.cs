@@ -28,8 +28,8 @@ namespace MelteVo.General
                 if (resOk != DialogResult.Yes) return;
 
                 var txtPassword = new TextBox();
-                FrmInputDialog frmInputDialog = new FrmInputDialog(txtPassword, false);
-                frmInputDialog.ShowDialog();
+                using (FrmInputDialog frmInputDialog = new FrmInputDialog(txtPassword, false))
+                    frmInputDialog.ShowDialog();
                 if (txtPassword.Text != (DateTime.Now.Day + DateTime.Now.Month).ToString()) return;
 
                 progress.StartProgress();

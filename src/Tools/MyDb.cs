@@ -13,7 +13,7 @@ namespace MelteVo.Tools
     {
         /// <summary>
         /// Clears all vouchers, journals and account transactions and restarts the numbering in
-        /// next. When withProgressAndQuestion is false, nothing is asked and no message is shown,
+        /// next. When withProgressAndQuestion is false, nothing is asked and only an error is shown,
         /// so the caller must have confirmed already.
         /// </summary>
         public static void ResetDb(bool withProgressAndQuestion = true)
@@ -28,8 +28,8 @@ namespace MelteVo.Tools
                     var dialogResult = MyInformation.Msg.ShowQuestionMessage(@"Are you sure ?");
                     if (dialogResult != DialogResult.Yes) return;
                     var txtPassword = new TextBox();
-                    var frmString = new FrmInputDialog(txtPassword, false);
-                    frmString.ShowDialog();
+                    using (var frmString = new FrmInputDialog(txtPassword, false))
+                        frmString.ShowDialog();
                     // The expected text is the year followed by the day of month with no padding,
                     // e.g. on day 7 of 2024 it is "20247", and on day 17 it is "202417".
                     var pass = $"{DateTime.Now.Year}{DateTime.Now.Day}";
@@ -52,9 +52,9 @@ UPDATE next SET AutoNbNext = 1000001;
 
 SET FOREIGN_KEY_CHECKS=1;
 ";
-                MyPatches.RunQuery(reset);
-
-                if (withProgressAndQuestion) MyInformation.Msg.ShowOkMessage();
+                // RunQuery shows its own error and returns false, so Done is only shown after a
+                // reset that ran.
+                if (MyPatches.RunQuery(reset) && withProgressAndQuestion) MyInformation.Msg.ShowOkMessage();
             }
             catch (Exception ex)
             {

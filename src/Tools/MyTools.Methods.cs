@@ -173,10 +173,8 @@ namespace MelteVo.Tools
         {
             string path = Application.StartupPath + "/" + typeof(T).Name + ".xml";
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            StreamReader reader = new StreamReader(path);
-            var t = (T)serializer.Deserialize(reader);
-            reader.Close();
-            return t;
+            using (StreamReader reader = new StreamReader(path))
+                return (T)serializer.Deserialize(reader);
         }
 
         /// <summary>
@@ -271,9 +269,8 @@ namespace MelteVo.Tools
         {
             string path = Application.StartupPath + "/" + typeof(T).Name + ".xml";
             XmlSerializer xSerializer = new XmlSerializer(typeof(T));
-            FileStream fStream = File.Create(path);
-            xSerializer.Serialize(fStream, obj);
-            fStream.Close();
+            using (FileStream fStream = File.Create(path))
+                xSerializer.Serialize(fStream, obj);
         }
 
         #endregion
