@@ -28,18 +28,18 @@ namespace MelteVo
         {
             try
             {
-                using (var einv = new MyEntity())
+                using (var db = new MyEntity())
                 {
                     // The view cache must be set before the first query so Entity Framework uses
                     // the view file next to the exe.
-                    InteractiveViews.SetViewCacheFactory(einv, new FileViewCacheFactory(Application.StartupPath + @"\" + Application.ProductName + ".xml"));
-                    MyInformation.Info = einv.info.First();
-                    MyInformation.Option = einv.option.First();
-                    MyInformation.Translation = einv.translation.ToList();
-                    MyInformation.AccountTypes = einv.account_type.ToList();
-                    MyInformation.Currencies = einv.currency.ToList();
+                    InteractiveViews.SetViewCacheFactory(db, new FileViewCacheFactory(Application.StartupPath + @"\" + Application.ProductName + ".xml"));
+                    MyInformation.Info = db.info.First();
+                    MyInformation.Option = db.option.First();
+                    MyInformation.Translation = db.translation.ToList();
+                    MyInformation.AccountTypes = db.account_type.ToList();
+                    MyInformation.Currencies = db.currency.ToList();
                     // The first currency row is treated as the local currency.
-                    MyInformation.LcCurrencyName = einv.currency.First().Name;
+                    MyInformation.LcCurrencyName = db.currency.First().Name;
                 }
             }
             catch (Exception ex)
@@ -98,11 +98,11 @@ namespace MelteVo
                     MyTools.UpdateUser("", MyConnection.Password, MyInformation.MySqlPath, "*", "root");
 
                     // CHECK IF DATABASE EXIST
-                    using (var einv = new MyEntity())
+                    using (var db = new MyEntity())
                     {
                         // Patches run before the query only if the database already exists, and
                         // always again after it.
-                        var dbExists = einv.Database.Exists();
+                        var dbExists = db.Database.Exists();
                         if (dbExists)
                             MyPatches.RunPatches();
                     }
