@@ -37,10 +37,11 @@ namespace MelteVo.Uc
                     var firstDay = new DateTime(year, month, 1);
                     var nextMonth = firstDay.AddMonths(1);
 
-                    // Only accounts with TID 411 are listed. An account qualifies when it started
-                    // before the picked month ends and has no end date or ends in it or later.
+                    // Only customer accounts (TypeAccount.Client) are listed. An account qualifies
+                    // when it started before the picked month ends and has no end date or ends in it
+                    // or later.
                     var query = context.account.Join(context.service, account => account.ServiceCode, service => service.Code,
-                        (account, service) => new { account, service }).Where(s => s.account.TID == 411)
+                        (account, service) => new { account, service }).Where(s => s.account.TID == (int)MyTypes.TypeAccount.Client)
                         .Where(s => s.account.StartDate < nextMonth);
 
                     query = query.Where(s => s.account.EndDate == null ||
@@ -158,8 +159,8 @@ namespace MelteVo.Uc
 
                 // Columns are read by the projection's property names, so renaming AID or
                 // ServicePrice there breaks this lookup.
-                var aid = currentRow.GetValue($"{nameof(account.AID)}").ToString().GetIntegerNumber();
-                var amount = currentRow.GetValue($"{nameof(account.ServicePrice)}").ToString().GetDoubleNumber(3);
+                var aid = currentRow.GetValue(nameof(account.AID)).ToString().GetIntegerNumber();
+                var amount = currentRow.GetValue(nameof(account.ServicePrice)).ToString().GetDoubleNumber(3);
 
                 if (aid <= 0) return;
 
