@@ -50,8 +50,7 @@ namespace MelteVo
 
                 // Passing false ignores the user's Control Panel overrides, so only the settings
                 // below change formatting.
-                var customCulture = new CultureInfo(Properties.Settings.Default.CultureUI, false);
-                var ci = (CultureInfo)customCulture.Clone();
+                var ci = new CultureInfo(Properties.Settings.Default.CultureUI, false);
                 ci.DateTimeFormat.ShortDatePattern = MyInformation.MyOptions.FormatDate;
                 ci.DateTimeFormat.ShortTimePattern = MyInformation.MyOptions.FormatTime;
                 // Separators are fixed whatever the culture: 1234.5 formats as "1,234.50" and

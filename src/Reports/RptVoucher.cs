@@ -66,8 +66,8 @@ namespace  MelteVo.Reports
                     rpt.Load(ReportPath);
                     // Page 0 holds the English layout and page 1 the Arabic one; exactly one is
                     // made visible, so the template must keep at least two pages in this order.
-                    rpt.Pages[0].Visible = (_type == MyType.VouEn); 
-                    rpt.Pages[1].Visible = (_type == MyType.VouAr); 
+                    rpt.Pages[0].Visible = _type == MyType.VouEn;
+                    rpt.Pages[1].Visible = _type == MyType.VouAr;
 
                     string numberToWord = "";
 

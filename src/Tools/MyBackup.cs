@@ -18,8 +18,8 @@ namespace MelteVo.Tools
         /// so every Windows user on the machine sees the same files.
         /// </summary>
         public static readonly string DefaultBackupDirectory =
-            (Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments)) + @"\" +
-            (System.Windows.Forms.Application.ProductName);
+            Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + @"\" +
+            System.Windows.Forms.Application.ProductName;
 
         private const string BackupPassword = "<backup-password>";
 
@@ -53,7 +53,7 @@ namespace MelteVo.Tools
             try
             {
                 if (String.IsNullOrEmpty(fileName))
-                    fileName = (DateTime.Now.ToString("yyyy-MM-dd")) + ".elvevo";
+                    fileName = DateTime.Now.ToString("yyyy-MM-dd") + ".elvevo";
                 string path = MyInformation.MyOptions.CloudBackupPath + fileName;
 
                 // An existing file is kept as it is and never overwritten, and no progress display
@@ -314,7 +314,7 @@ namespace MelteVo.Tools
         {
             string path = DefaultBackupDirectory + @"\";
             if (withCurrentDate)
-                path += (DateTime.Now.ToString("yyyy-MM-dd"));
+                path += DateTime.Now.ToString("yyyy-MM-dd");
             // A null fileName passes this check and adds nothing, the same as an empty one.
             if (fileName != "")
                 path += fileName;

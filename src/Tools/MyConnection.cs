@@ -64,9 +64,7 @@ namespace MelteVo.Tools {
 					// For a multi-statement script this is the affected-row count reported for the
 					// whole batch. Statements before a failing one stay applied, because nothing here
 					// wraps the batch in a transaction.
-					int result = cmd.ExecuteNonQuery();
-
-					return result;
+					return cmd.ExecuteNonQuery();
 				}
 			} catch (Exception ex) {
 				// The caller sees only the -1 result. The exception details go to the message box
