@@ -43,13 +43,13 @@ namespace MelteVo.General
 
         private void btnBStockAcc_Click(object sender, EventArgs e)
         {
-            ElveVoProgress pro = new ElveVoProgress();
+            ElveVoProgress progress = new ElveVoProgress();
             try
             {
-                pro.StartProgress();
+                progress.StartProgress();
                 MyBackup.BackupFtp(UploadStockAcc, false, RowsDataExportMode.OnDuplicateKeyUpdate);
 
-                pro.StopProgress();
+                progress.StopProgress();
 
                 // Path of the file the export above writes; it must match UploadStockAcc and the
                 // .elvevo extension.
@@ -67,7 +67,7 @@ namespace MelteVo.General
                 MyInformation.Msg.ShowErrorMessageWithLog(exception, true);
                 // Stops the progress again because the exception can skip the stop call in the try
                 // block.
-                pro.StopProgress();
+                progress.StopProgress();
             }
         }
 
@@ -88,7 +88,7 @@ namespace MelteVo.General
 
         private void btnRStockAcc_Click(object sender, EventArgs e)
         {
-            ElveVoProgress pro = new ElveVoProgress();
+            ElveVoProgress progress = new ElveVoProgress();
             try
             {
                 try
@@ -102,7 +102,7 @@ namespace MelteVo.General
             }
             finally
             {
-                pro.StopProgress();
+                progress.StopProgress();
             }
         }
 

@@ -14,7 +14,7 @@ namespace MelteVo.General
     {
         private System.Windows.Forms.GroupBox grpOptions;
         private System.Windows.Forms.TableLayoutPanel tblOptions;
-        private System.Windows.Forms.Label lblBackupPath;
+        private System.Windows.Forms.Label lblReportPath;
         private Syncfusion.Windows.Forms.Tools.CheckBoxAdv chkMakeServiceCodeEditable;
         private Syncfusion.Windows.Forms.Tools.CheckBoxAdv chkMakeAccountCodeEditable;
         private Syncfusion.Windows.Forms.Tools.ButtonEdit edtPath;
@@ -154,7 +154,7 @@ namespace MelteVo.General
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmOptions));
             this.grpOptions = new System.Windows.Forms.GroupBox();
             this.tblOptions = new System.Windows.Forms.TableLayoutPanel();
-            this.lblBackupPath = new System.Windows.Forms.Label();
+            this.lblReportPath = new System.Windows.Forms.Label();
             this.chkMakeServiceCodeEditable = new Syncfusion.Windows.Forms.Tools.CheckBoxAdv();
             this.chkMakeAccountCodeEditable = new Syncfusion.Windows.Forms.Tools.CheckBoxAdv();
             this.edtPath = new Syncfusion.Windows.Forms.Tools.ButtonEdit();
@@ -209,16 +209,16 @@ namespace MelteVo.General
             // tblOptions
             // 
             resources.ApplyResources(this.tblOptions, "tblOptions");
-            this.tblOptions.Controls.Add(this.lblBackupPath, 0, 0);
+            this.tblOptions.Controls.Add(this.lblReportPath, 0, 0);
             this.tblOptions.Controls.Add(this.chkMakeServiceCodeEditable, 0, 1);
             this.tblOptions.Controls.Add(this.chkMakeAccountCodeEditable, 1, 1);
             this.tblOptions.Controls.Add(this.edtPath, 1, 0);
             this.tblOptions.Name = "tblOptions";
             // 
-            // lblBackupPath
+            // lblReportPath
             // 
-            resources.ApplyResources(this.lblBackupPath, "lblBackupPath");
-            this.lblBackupPath.Name = "lblBackupPath";
+            resources.ApplyResources(this.lblReportPath, "lblReportPath");
+            this.lblReportPath.Name = "lblReportPath";
             // 
             // chkMakeServiceCodeEditable
             // 

@@ -28,8 +28,8 @@ namespace MelteVo.Tools
                     var dialogResult = MyInformation.Msg.ShowQuestionMessage(@"Are you sure ?");
                     if (dialogResult != DialogResult.Yes) return;
                     var txtPassword = new TextBox();
-                    using (var frmString = new FrmInputDialog(txtPassword, false))
-                        frmString.ShowDialog();
+                    using (var frmInputDialog = new FrmInputDialog(txtPassword, false))
+                        frmInputDialog.ShowDialog();
                     // The expected text is the year followed by the day of month with no padding,
                     // e.g. on day 7 of 2024 it is "20247", and on day 17 it is "202417".
                     var pass = $"{DateTime.Now.Year}{DateTime.Now.Day}";
